@@ -109,7 +109,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
     }
 
     public class Behaviour : Component

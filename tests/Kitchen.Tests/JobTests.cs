@@ -161,8 +161,9 @@ public class JobTests : Play
         Assert.Equal(1, O("EatPiece0").GetComponent<Onion>()._EatCount);
         Do("press 9 -2", "wait 6.2");
         Assert.True(O("Beverage").GetComponent<SpriteRenderer>().enabled);
-        Do("wait 0.02", "release");
+        Do("wait 0.02");
         Assert.False(O("Beverage").GetComponent<SpriteRenderer>().enabled);
+        Do("release");
         Do("tap eatagain");
         Assert.DoesNotContain(Engine.Objects, g => g.name == "BiteMark(Clone)");
         Assert.True(O("Beverage").GetComponent<SpriteRenderer>().enabled);

@@ -45,7 +45,7 @@ public class RuleTests : Play
             "mix1", "mix1", "mix1", "mix1", "mix1", "mix2", "mix2", "mix2", "mix2", "mix2", "mix3" };
         for (int count = 1; count <= 22; count++)
         {
-            Do(Strokes("0 -1.5", "2 -1.5", count).Split('\n')[^2..]);
+            Do(count % 2 == 1 ? "move 0 -1.5" : "move 2 -1.5", "wait 0.02");
             Assert.Equal(count, Spoon_Step02.main._MixCount);
             Assert.Equal(expected[count - 1], O("MixIngredients").activeSelf ? Sprite("MixIngredients") : null);
         }
