@@ -37,11 +37,11 @@ public class Onion : MonoBehaviour
 
     void Update()
     {
-        // Dragging follows the first touch in every step except 3, where the piece stays put in
+        // Dragging follows the pointer in every step except 3, where the piece stays put in
         // the fryer and only the fry logic runs.
         if (_OnTouch == true && _Step != 3)
         {
-            var _clickPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            var _clickPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             this.gameObject.transform.position = new Vector3(_clickPos.x, _clickPos.y, 90f);
             switch (_Step)

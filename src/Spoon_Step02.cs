@@ -61,9 +61,10 @@ public class Spoon_Step02 : MonoBehaviour
             {
                 _MixObject.GetComponent<SpriteRenderer>().sprite = Core.main._MixIngredientsPicture[3];
                 // The spoon's renderer and collider are turned off so the count can't rise past
-                // this stage.
+                // this stage, and the drag ends so this stage runs only once.
                 gameObject.GetComponent<SpriteRenderer>().enabled = false;
                 gameObject.GetComponent<BoxCollider2D>().enabled = false;
+                _OnTouch = false;
                 _MixObject.transform.parent = _Blow.transform;
                 Tutorial_Finger.main._PlusStep(1);
                 Tutorial_Finger.main._StopShow = true;

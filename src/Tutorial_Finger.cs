@@ -138,7 +138,6 @@ public class Tutorial_Finger : MonoBehaviour
 
     public void _ResetPosition()
     {
-        // An all-zero quaternion isn't a valid rotation; Quaternion.identity is (0,0,0,1).
-        transform.localRotation = new Quaternion(0, 0, 0, 0);
+        transform.localRotation = Quaternion.identity;
     }
 }

@@ -97,15 +97,9 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
-    public struct Touch
-    {
-        public Vector2 position;
-    }
-
     public static class Input
     {
         public static Vector3 mousePosition { get; internal set; }
-        public static Touch GetTouch(int index) => new Touch { position = new Vector2(mousePosition.x, mousePosition.y) };
     }
 
     public static class Time
