@@ -5,13 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public struct Vector2
-    {
-        public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-    }
-
     public struct Vector3
     {
         public float x, y, z;
