@@ -133,9 +133,9 @@ public class Core : MonoBehaviour {
     /// Items made by _UpdateSideDish, _UpdateDrink and _UpdateCheese, kept so a rebuild can destroy
     /// the previous set.
     /// </summary>
-    private List<GameObject> _i = new List<GameObject>();
-    private List<GameObject> _z = new List<GameObject>();
-    private List<GameObject> _x = new List<GameObject>();
+    private List<GameObject> _SauceItems = new List<GameObject>();
+    private List<GameObject> _DrinkItems = new List<GameObject>();
+    private List<GameObject> _CheeseItems = new List<GameObject>();
 
     public AudioClip[] _Sound;
 
@@ -238,20 +238,20 @@ public class Core : MonoBehaviour {
 
         // Destroy only takes effect at the end of the frame. The list is never cleared, so it
         // keeps growing with references to destroyed objects.
-        foreach (GameObject g in _i) Destroy(g);
+        foreach (GameObject g in _SauceItems) Destroy(g);
 
         for (i = 0; i < _Sauce.Length; i++)
         {
 
-            GameObject _Objiimage = (GameObject)Instantiate(_PrefabImage, Vector3.zero, Quaternion.identity);
+            GameObject _ObjImage = (GameObject)Instantiate(_PrefabImage, Vector3.zero, Quaternion.identity);
             // Assigning transform.parent keeps the world position, so the scale is reset to 1
             // below to undo any scaling inherited from the parent.
-            _Objiimage.transform.parent = _ContantForSauce.transform;
-            _Objiimage.transform.localScale = new Vector3(1, 1, 1);
-            _Objiimage.GetComponent<Image>().sprite = _Sauce[i];
-            _Objiimage.GetComponent<SideDish>()._id = i;
-            _Objiimage.GetComponent<SideDish>()._isLock = _isSaucelock[i];
-            _i.Add(_Objiimage);
+            _ObjImage.transform.parent = _ContantForSauce.transform;
+            _ObjImage.transform.localScale = new Vector3(1, 1, 1);
+            _ObjImage.GetComponent<Image>().sprite = _Sauce[i];
+            _ObjImage.GetComponent<SideDish>()._id = i;
+            _ObjImage.GetComponent<SideDish>()._isLock = _isSaucelock[i];
+            _SauceItems.Add(_ObjImage);
 
         }
 
@@ -259,7 +259,7 @@ public class Core : MonoBehaviour {
 
     public void _UpdateDrink()
     {
-        foreach (GameObject g in _z) Destroy(g);
+        foreach (GameObject g in _DrinkItems) Destroy(g);
 
         // Builds one extra item past the last beverage. With 4 beverages, ids 0 to 3 are drinks
         // and id 4 is the slot that hides the drink. That extra item keeps _isLock false, so it is
@@ -267,42 +267,42 @@ public class Core : MonoBehaviour {
         for (i = 0; i < Beverage.Length + 1; i++)
         {
 
-            GameObject _Objiimage = (GameObject)Instantiate(_PrefabImage02, Vector3.zero, Quaternion.identity);
-            _Objiimage.transform.parent = _ContantForBeverage.transform;
-            _Objiimage.transform.localScale = new Vector3(1, 1, 1);
-            if (i > Beverage.Length - 1) _Objiimage.GetComponent<Image>().sprite = null;
+            GameObject _ObjImage = (GameObject)Instantiate(_PrefabImage02, Vector3.zero, Quaternion.identity);
+            _ObjImage.transform.parent = _ContantForBeverage.transform;
+            _ObjImage.transform.localScale = new Vector3(1, 1, 1);
+            if (i > Beverage.Length - 1) _ObjImage.GetComponent<Image>().sprite = null;
             else
             {
-                _Objiimage.GetComponent<Image>().sprite = Beverage[i];
-                _Objiimage.GetComponent<SideDish>()._isLock = _isBeveragelock[i];
+                _ObjImage.GetComponent<Image>().sprite = Beverage[i];
+                _ObjImage.GetComponent<SideDish>()._isLock = _isBeveragelock[i];
             }
-            _Objiimage.GetComponent<SideDish>()._id = i;
-            _Objiimage.GetComponent<SideDish>()._Drink = true;
-            _z.Add(_Objiimage);
+            _ObjImage.GetComponent<SideDish>()._id = i;
+            _ObjImage.GetComponent<SideDish>()._Drink = true;
+            _DrinkItems.Add(_ObjImage);
             
         }
     }
 
     public void _UpdateCheese()
     {
-        foreach (GameObject g in _x) Destroy(g);
+        foreach (GameObject g in _CheeseItems) Destroy(g);
 
         // Same extra trailing slot as the drink menu. Picking it hides the cheese.
         for (i = 0; i < _Cheese.Length + 1; i++)
         {
 
-            GameObject _Objiimage = (GameObject)Instantiate(_PrefabImage03, Vector3.zero, Quaternion.identity);
-            _Objiimage.transform.parent = _ContantForCheese.transform;
-            _Objiimage.transform.localScale = new Vector3(1, 1, 1);
-            if (i > _Cheese.Length - 1) _Objiimage.GetComponent<Image>().sprite = null;
+            GameObject _ObjImage = (GameObject)Instantiate(_PrefabImage03, Vector3.zero, Quaternion.identity);
+            _ObjImage.transform.parent = _ContantForCheese.transform;
+            _ObjImage.transform.localScale = new Vector3(1, 1, 1);
+            if (i > _Cheese.Length - 1) _ObjImage.GetComponent<Image>().sprite = null;
             else
             {
-                _Objiimage.GetComponent<Image>().sprite = _Cheese[i];
-                _Objiimage.GetComponent<SideDish>()._isLock = _isCheeseLock[i];
+                _ObjImage.GetComponent<Image>().sprite = _Cheese[i];
+                _ObjImage.GetComponent<SideDish>()._isLock = _isCheeseLock[i];
             }
-            _Objiimage.GetComponent<SideDish>()._id = i;
-            _Objiimage.GetComponent<SideDish>()._Cheese = true;
-            _x.Add(_Objiimage);
+            _ObjImage.GetComponent<SideDish>()._id = i;
+            _ObjImage.GetComponent<SideDish>()._Cheese = true;
+            _CheeseItems.Add(_ObjImage);
 
         }
     }
