@@ -243,7 +243,7 @@ public class Core : MonoBehaviour {
         for (i = 0; i < _Sauce.Length; i++)
         {
 
-            GameObject _ObjImage = (GameObject)Instantiate(_PrefabImage, Vector3.zero, Quaternion.identity);
+            GameObject _ObjImage = Instantiate(_PrefabImage, Vector3.zero, Quaternion.identity);
             // Assigning transform.parent keeps the world position, so the scale is reset to 1
             // below to undo any scaling inherited from the parent.
             _ObjImage.transform.parent = _ContantForSauce.transform;
@@ -267,7 +267,7 @@ public class Core : MonoBehaviour {
         for (i = 0; i < Beverage.Length + 1; i++)
         {
 
-            GameObject _ObjImage = (GameObject)Instantiate(_PrefabImage02, Vector3.zero, Quaternion.identity);
+            GameObject _ObjImage = Instantiate(_PrefabImage02, Vector3.zero, Quaternion.identity);
             _ObjImage.transform.parent = _ContantForBeverage.transform;
             _ObjImage.transform.localScale = new Vector3(1, 1, 1);
             if (i > Beverage.Length - 1) _ObjImage.GetComponent<Image>().sprite = null;
@@ -291,7 +291,7 @@ public class Core : MonoBehaviour {
         for (i = 0; i < _Cheese.Length + 1; i++)
         {
 
-            GameObject _ObjImage = (GameObject)Instantiate(_PrefabImage03, Vector3.zero, Quaternion.identity);
+            GameObject _ObjImage = Instantiate(_PrefabImage03, Vector3.zero, Quaternion.identity);
             _ObjImage.transform.parent = _ContantForCheese.transform;
             _ObjImage.transform.localScale = new Vector3(1, 1, 1);
             if (i > _Cheese.Length - 1) _ObjImage.GetComponent<Image>().sprite = null;

@@ -50,7 +50,7 @@ public class SideDish : MonoBehaviour {
             Core.main._PlayThisSound(2);
             // Each unlocked tap adds another topping under the pizza. Earlier toppings are never
             // replaced.
-            GameObject _Obj = (GameObject)Instantiate(Core.main._PrefabTopping, Core.main._PrefabTopping.transform.position, Core.main._PrefabTopping.transform.rotation);
+            GameObject _Obj = Instantiate(Core.main._PrefabTopping, Core.main._PrefabTopping.transform.position, Core.main._PrefabTopping.transform.rotation);
             _Obj.transform.parent = Core.main._Pizza.transform;
             _Obj.GetComponent<SpriteRenderer>().sprite = Core.main._Sauce[_id];
         }
