@@ -28,8 +28,7 @@ public class FlyerButton : MonoBehaviour
 
     private void OnMouseUp()
     {
-        // Non-short-circuit & gives the same result here since both operands are plain bools.
-        if(!_StartFryer & !_isDoneCheck)
+        if(!_StartFryer && !_isDoneCheck)
         {
             GetComponent<SpriteRenderer>().sprite = Core.main._ButtonPicture[1];
             _StartFryer = true;
