@@ -73,7 +73,7 @@ public class JobTests : Play
     [Fact]
     public void HoldingTheSpoonPastTheMixEndsStepTwoOnce()
     {
-        Do(Step1, Step2.Substring(0, Step2.IndexOf("press 4 2")), "press 4 2", Strokes("0 -1.5", "2 -1.5", 22), "wait 2.7", "release");
+        Do(Step1, Ingredients, "press 4 2", Strokes("0 -1.5", "2 -1.5", 22), "wait 2.7", "release");
         Do("press 4 0", string.Concat(Enumerable.Repeat("move 0 0\nmove 4 0\n", 51)).TrimEnd(), "release", "wait 4.6");
         Assert.True(O("Step04").activeSelf);
         Assert.False(O("Finger").GetComponent<Image>().enabled);

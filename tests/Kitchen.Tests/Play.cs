@@ -42,8 +42,8 @@ public abstract class Play : IDisposable
     /// <summary>Moves the held tool in or out of what it works on; the next frame counts it.</summary>
     protected static string Strokes(string inside, string outside, int count) =>
         string.Concat(Enumerable.Range(0, count).Select(i => $"move {(i % 2 == 0 ? inside : outside)}\nwait 0.02\n")).TrimEnd();
-    protected static readonly string Step2 = string.Join("\n", Enumerable.Range(0, 6).Select(Ingredient)) +
-        "\npress 4 2\n" + Strokes("0 -1.5", "2 -1.5", 22) + "\nrelease\nwait 3";
+    protected static readonly string Ingredients = string.Join("\n", Enumerable.Range(0, 6).Select(Ingredient));
+    protected static readonly string Step2 = Ingredients + "\npress 4 2\n" + Strokes("0 -1.5", "2 -1.5", 22) + "\nrelease\nwait 3";
     protected static readonly string Step3 = "press 4 0\n" + Strokes("0 0", "4 0", 102) + "\nrelease\nwait 3.4";
     protected static readonly string ToStep4 = Step1 + "\n" + Step2 + "\n" + Step3;
     protected const string FryByButton = "press 0 -2.5\nrelease\nwait 7.2";
